@@ -1,0 +1,7 @@
+public enum CardColor {
+	Blue,
+	Green,
+	Yellow,
+	Orange,
+	Red
+}

@@ -1,0 +1,4 @@
+public interface IEventObject {
+
+	object GetParam(int index);
+}

@@ -1,0 +1,5 @@
+public class Spot {
+
+	public int id;
+	public Card card;
+}
