@@ -38,7 +38,7 @@ namespace UnityEngine {
 		public bool activeSelf = true;
 		private List<Component> components = new List<Component>();
 
-		public GameObject(string name = "GameObject"){
+		public GameObject(string name){
 			this.name = name;
 		}
 
@@ -64,7 +64,6 @@ namespace UnityEngine {
 		}
 	}
 
-	[System.AttributeUsage(System.AttributeTargets.Field)]
 	public class SerializeField : System.Attribute {
 	}
 

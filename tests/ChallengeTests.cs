@@ -21,6 +21,7 @@ public class ChallengeTests : GameTest {
 			challenges.setupChallenge(challenge);
 			Assert.Equal(new[] { 1, 2, 3, 4, 5 }, GlobalVariables.combination.Select(spot => spot.id));
 			List<Card> cards = GlobalVariables.combination.Select(spot => spot.card).ToList();
+			string row = string.Join(" ", cards.Select(card => card.color + " " + card.number));
 			string repeats = string.Join(",", cards.GroupBy(card => (card.color, card.number)).Select(same => same.Count()).OrderBy(count => count));
 			int colors = cards.Select(card => card.color).Distinct().Count();
 			int numbers = cards.Select(card => card.number).Distinct().Count();
@@ -30,8 +31,8 @@ public class ChallengeTests : GameTest {
 				3 => repeats == "1,2,2",
 				4 => numbers == 1 && colors == 5,
 				_ => colors == 1 && numbers == 5
-			}, string.Join(" ", cards.Select(card => card.color + " " + card.number)));
-			rows.Add(string.Join(" ", cards.Select(card => card.color + " " + card.number)));
+			}, row);
+			rows.Add(row);
 		}
 
 		Assert.Equal(8, rows.Count);
