@@ -33,8 +33,7 @@ chooser.menu.setCardNumber(6);
 chooser.menu.setCard();
 Console.WriteLine("pointer held 0.5 s on green:");
 chooser.colorSpots[(int)CardColor.Green].OnPointerEnter(new PointerEventData());
-Host.Frame(0.25f);
-Host.Frame(0.25f);
+Host.Play(0.5f);
 chooser.colorSpots[(int)CardColor.Green].OnPointerExit(new PointerEventData());
 EventExtension.DispatchGlobalEvent(null, "TouchEnded", new object[0]);
 Console.WriteLine($"touch ended: menu {shown(chooser.menu.gameObject)}");
@@ -43,17 +42,19 @@ Console.WriteLine("== 3. Win");
 GPGManager.submitScoreSucceededEvent += (id, report) => Console.WriteLine($"Play Games received score {report["score"]} for leaderboard {id}");
 GPGManager.unlockAchievementSucceededEvent += (id, newlyUnlocked) => Console.WriteLine($"Play Games received achievement {id}, newly unlocked: {newlyUnlocked}");
 var gameOver = Scene.gameOverMenu();
+void printEndScreen() => Console.WriteLine($"end screen {shown(gameOver.menu.gameObject)}: {gameOver.message.text.Replace('\n', ' ')} {gameOver.tries.text}");
+void printDialog() => Console.WriteLine($"dialog {shown(gameOver.submitDialog)}: {gameOver.submitMessage.text} ({gameOver.submitMessage.color})");
 Console.WriteLine($"end screen {shown(gameOver.menu.gameObject)} at start, spot 5 {shown(gameOver.spot5)}");
 EventExtension.DispatchGlobalEvent(null, "RevealCombination", new object[] { 6 });
-Console.WriteLine($"end screen {shown(gameOver.menu.gameObject)}: {gameOver.message.text.Replace('\n', ' ')} {gameOver.tries.text}");
+printEndScreen();
 EventExtension.DispatchGlobalEvent(null, "SubmitScoreToLeaderboards", new object[0]);
-Console.WriteLine($"dialog {shown(gameOver.submitDialog)}: {gameOver.submitMessage.text} ({gameOver.submitMessage.color})");
+printDialog();
 EventExtension.DispatchGlobalEvent(null, "NewAchievementWasGained", new object[0]);
-Console.WriteLine($"dialog {shown(gameOver.submitDialog)}: {gameOver.submitMessage.text} ({gameOver.submitMessage.color})");
+printDialog();
 
 Console.WriteLine("== 4. Loss");
 EventExtension.DispatchGlobalEvent(null, "GameOver", new object[0]);
-Console.WriteLine($"end screen {shown(gameOver.menu.gameObject)}: {gameOver.message.text.Replace('\n', ' ')} {gameOver.tries.text}");
+printEndScreen();
 gameOver.menu.backToMenu();
 Console.WriteLine("scene asked for: " + SceneManager.loadedScene);
 
@@ -67,7 +68,5 @@ Console.WriteLine($"credit after the ad was watched to the end: {GlobalVariables
 
 Console.WriteLine("== 6. Credit use");
 Host.Create<CreditConsumptionController>("CreditConsumption");
-for (int frame = 0; frame < 480; frame++) {
-	Host.Frame(0.25f);
-}
+Host.Play(120);
 Console.WriteLine($"credit after two minutes of play: {GlobalVariables.playerCredit}, saved playerCredit: {SecurePlayerPrefs.GetString("playerCredit")}");

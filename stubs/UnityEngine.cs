@@ -144,6 +144,13 @@ namespace UnityEngine {
 			}
 		}
 
+		/// <summary>Frames of a quarter second each, for that many seconds of play.</summary>
+		public static void Play(float seconds){
+			for (float played = 0; played < seconds; played += 0.25f) {
+				Frame(0.25f);
+			}
+		}
+
 		internal static void enable(Component component){
 			if (!component.awoken) {
 				component.awoken = true;

@@ -28,16 +28,16 @@ public class CreditTests : GameTest {
 		GlobalVariables.playerCredit = 10;
 		CreditConsumptionController consumption = Host.Create<CreditConsumptionController>("CreditConsumption");
 
-		play(59.75f);
+		Host.Play(59.75f);
 		Assert.Equal(10, GlobalVariables.playerCredit);
-		play(0.25f);
+		Host.Play(0.25f);
 		Assert.Equal(9, GlobalVariables.playerCredit);
 		Assert.Equal("9", SecurePlayerPrefs.GetString("playerCredit"));
-		play(60);
+		Host.Play(60);
 		Assert.Equal(8, GlobalVariables.playerCredit);
 
 		consumption.gameObject.SetActive(false);
-		play(120);
+		Host.Play(120);
 		Assert.Equal(8, GlobalVariables.playerCredit);
 	}
 }

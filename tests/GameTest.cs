@@ -24,11 +24,4 @@ public abstract class GameTest {
 		}
 		Scene.referenceHolder();
 	}
-
-	/// <summary>Frames of a quarter second each, for that many seconds of play.</summary>
-	protected static void play(float seconds){
-		for (float played = 0; played < seconds; played += 0.25f) {
-			Host.Frame(0.25f);
-		}
-	}
 }
