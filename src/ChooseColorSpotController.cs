@@ -15,7 +15,7 @@ public class ChooseColorSpotController : MonoBehaviour, IPointerEnterHandler, IP
 	/// counts, so sliding across colours does not pick one.
 	/// </summary>
 	private float selectingThreshold = 0.3f;
-	private float _pointerEnterStartTime = 0;
+	private float _pointerHoverTime = 0;
 
 
 	public void OnPointerEnter (PointerEventData eventData){
@@ -25,7 +25,7 @@ public class ChooseColorSpotController : MonoBehaviour, IPointerEnterHandler, IP
 	public void OnPointerExit (PointerEventData eventData){
 		// Resetting here makes each hover start from zero instead of adding up across separate
 		// visits.
-		_pointerEnterStartTime = 0;
+		_pointerHoverTime = 0;
 		StopCoroutine ("trackPointer");
 	}
 
@@ -34,8 +34,8 @@ public class ChooseColorSpotController : MonoBehaviour, IPointerEnterHandler, IP
 		while (true) {
 			// Unscaled time keeps the hold delay working while the game is paused with timeScale
 			// 0.
-			_pointerEnterStartTime += Time.unscaledDeltaTime;
-			if (_pointerEnterStartTime > selectingThreshold) {
+			_pointerHoverTime += Time.unscaledDeltaTime;
+			if (_pointerHoverTime > selectingThreshold) {
 				handleTouch ();
 				break;
 			} else {
