@@ -35,12 +35,12 @@ public class ChooseCardMenuController : MonoBehaviour {
 		// Event parameter 0 is the spot id and 1 the colour as an int, cast back to CardColor.
 		_spotId = (int)eventData.GetParam (0);
 
-		CardColor CC = (CardColor)(int)eventData.GetParam (1);
+		CardColor cardColor = (CardColor)(int)eventData.GetParam (1);
 
 		chooseCardMenuGO.SetActive (true);
 
-		showChooseNumberPanel (CC);
-		setCardColor (CC);
+		showChooseNumberPanel (cardColor);
+		setCardColor (cardColor);
 	}
 
 	public void showChooseNumberPanel(CardColor cardColor){
@@ -48,9 +48,9 @@ public class ChooseCardMenuController : MonoBehaviour {
 		chooseNumberPanel.SetActive (true);
 	}
 
-	private void setupChooseNumberPanel(CardColor CC){
+	private void setupChooseNumberPanel(CardColor cardColor){
 		foreach (Image colorImage in chooseNumberPanel_colorImages) {
-			switch (CC) {
+			switch (cardColor) {
 			case CardColor.Blue:
 				colorImage.sprite = ReferenceHolder.instance.Blue;
 				break;
@@ -70,8 +70,8 @@ public class ChooseCardMenuController : MonoBehaviour {
 		}	
 	}
 
-	public void setCardColor(CardColor CC){
-		_card.color = CC;
+	public void setCardColor(CardColor cardColor){
+		_card.color = cardColor;
 	}
 
 	public void setCardNumber(int number){
