@@ -159,7 +159,7 @@ public class GameOverMenuController : MonoBehaviour
         showFailingMessage(() => submitScore());
     }
 
-    private void unlockAchievementFailedEvent(string leaderboardId, string error)
+    private void unlockAchievementFailedEvent(string achievementId, string error)
     {
         // Retries with GlobalVariables.challengeName as it stands when the button is pressed.
         showFailingMessage(() => submitAchievement());
@@ -170,7 +170,7 @@ public class GameOverMenuController : MonoBehaviour
         showSuccessMessage();
     }
 
-    private void unlockAchievementSucceededEvent(string leaderboardId, bool isNewlyUnlock)
+    private void unlockAchievementSucceededEvent(string achievementId, bool isNewlyUnlocked)
     {
         showSuccessMessage();
     }
